@@ -124,6 +124,10 @@ public class GameManager : MonoBehaviour {
 			boxGui.gameObject.SetActive(false);
 			}
 		}
+		EnableOrDisableCollider(obj1, obj2);
+		PlayAnimation(obj1, obj2);
+		SpecialCheckColl(obj2, obj3);
+		SpecialCheckMine(obj2, obj3);
 	}
 	
 	void LevelComplete()

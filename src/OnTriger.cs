@@ -37,9 +37,9 @@ void OnTriggerEnter(Collider col){
 					// driven one stood.
 					Instantiate (Resources.Load ("Tank"),col.transform.parent.transform.position, col.transform.rotation);
 					GameObject.Find ("truckBackAnim").animation.CrossFade ("upTB");
-					GameObject.FindWithTag ("MainCamera").SendMessage ("ChangeTarget");
 					// Camera following is turned off here so the camera can switch to the truck.
 					multitouch.followCam = false;
+					GameObject.FindWithTag ("MainCamera").SendMessage ("ApplyMovement");
 					StartCoroutine(DisableTruckBack());
 				}
 			}else{
@@ -51,8 +51,8 @@ void OnTriggerEnter(Collider col){
 					GameObject.Find ("truck1").SendMessage ("tankSound", false);
 					Instantiate (Resources.Load ("ankB"), col.transform.parent.transform.position, transform.rotation);
 					GameObject.Find ("truckBackAnim").animation.CrossFade ("upTB");
-					GameObject.FindWithTag ("MainCamera").SendMessage ("ChangeTarget");
 					multitouch.followCam = false;
+					GameObject.FindWithTag ("MainCamera").SendMessage ("ApplyMovement");
 					StartCoroutine(DisableTruckBack());
 					Destroy (GameObject.Find ("TankA"));
 				}
@@ -63,8 +63,8 @@ void OnTriggerEnter(Collider col){
 				Destroy (col.transform.parent.gameObject);
 				Instantiate (Resources.Load ("Tank"),col.transform.parent.transform.position, col.transform.rotation);
 				GameObject.Find ("truckBackAnim").animation.CrossFade ("upTB");
-				GameObject.FindWithTag ("MainCamera").SendMessage ("ChangeTarget");
 				multitouch.followCam = false;
+				GameObject.FindWithTag ("MainCamera").SendMessage ("ApplyMovement");
 				StartCoroutine(DisableTruckBack());
 			}
 		}

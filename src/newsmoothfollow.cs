@@ -207,6 +207,7 @@ public class newsmoothfollow : MonoBehaviour
 		}
 	}
 	void  FixedUpdate() {
+		Cam();
 	}
 	
 	private void LookAtObject(GameObject gObject)
