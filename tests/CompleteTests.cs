@@ -1,0 +1,68 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class CompleteTests : Game
+{
+	void Complete(int level, int score)
+	{
+		Run("pref Level " + level, "pref Score " + score, "pref HighScore 9000", "load LevelComplete", "wait 1.5");
+	}
+
+	[Fact]
+	public void ShowsStarsScoresAndAchievementsAndLeadsOnToTheNextLevel()
+	{
+		Run("pref ach4 1");
+		Complete(4, 2000);
+		Assert.True(Drawn("label \"SCORE \""));
+		Assert.True(Drawn("label \": 2000\""));
+		Assert.True(Drawn("label \"TOTAL SCORE \""));
+		Assert.True(Drawn("label \": 9000\""));
+		Assert.Null(Find("star3"));
+		Assert.NotNull(Find("star2"));
+		Assert.Equal(2, Count("sound: star at (0, 0, 0)"));
+		Assert.Contains("achievement reported: level 4", log);
+		Assert.Contains("popup ad asked for: LEVEL_COMPLETE", log);
+		Assert.Contains("ad asked for: LEVEL_COMPLETE", log);
+		Assert.Equal(0.692f, Find("next").transform.position.x);
+		Run("click 950 400");
+		Assert.Equal(5, PlayerPrefs.GetInt("Level"));
+		Assert.Equal("Loading", Scene);
+	}
+
+	[Theory]
+	[InlineData(3000, 3, 3)]
+	[InlineData(1000, 1, 1)]
+	[InlineData(1234, 3, 0)]
+	public void StarsAndTheirSoundsFollowTheScore(int score, int stars, int sounds)
+	{
+		Complete(2, score);
+		Assert.Equal(stars, new[] { "star1", "star2", "star3" }.Count(s => Find(s) != null));
+		Assert.Equal(sounds, Count("sound: star at (0, 0, 0)"));
+	}
+
+	[Theory]
+	[InlineData(150, 400, "Level4")]
+	[InlineData(150, 330, "StartMenu")]
+	[InlineData(900, 330, "LevelComplete")]
+	public void RetryMenuAndShareWorkOnlyOnceTheButtonsAreIn(float x, float y, string scene)
+	{
+		Run("pref Level 4", "load LevelComplete", "click " + x + " " + y);
+		Assert.Equal("LevelComplete", Scene);
+		MenuManager.bgPlaying = true;
+		Run("wait 0.2", "click " + x + " " + y);
+		Assert.Equal(scene, Scene);
+		Assert.Equal(scene != "StartMenu", MenuManager.bgPlaying);
+		Assert.Equal(scene == "LevelComplete", log.Contains("share asked for"));
+	}
+
+	[Fact]
+	public void AtLevelTenTheHomeButtonLeadsToMenuAndKeepsTheLevel()
+	{
+		Complete(10, 3000);
+		Assert.Equal(0.692f, Find("home").transform.position.x);
+		Run("click 950 400");
+		Assert.Equal("Menu", Scene);
+		Assert.Equal(10, PlayerPrefs.GetInt("Level"));
+	}
+}

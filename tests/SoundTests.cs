@@ -1,0 +1,52 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class SoundTests : Game
+{
+	[Fact]
+	public void MusicPlaysLoopingAndIsRemovedInALevel()
+	{
+		Run("pref Sound 1", "load Level2");
+		Assert.Contains("sound: music on Music, looping", log);
+		Assert.True(MenuManager.bgPlaying);
+		Run("wait 0.1");
+		Assert.Null(Find("Music"));
+	}
+
+	[Fact]
+	public void EffectSoundPlaysAndRestartsWhenItEnds()
+	{
+		Run("pref Sound 1", "load Level2", "wait 3.9");
+		Assert.Contains("sound: birds once on Birds", log);
+		Assert.DoesNotContain("sound: birds on Birds, looping", log);
+		Run("wait 0.2");
+		Assert.Contains("sound: birds on Birds, looping", log);
+	}
+
+	[Fact]
+	public void SoundOffSilencesEffectsMusicAndTheEngine()
+	{
+		Run("pref Sound 0", "load Level2", "wait 1");
+		Assert.Null(Find("Birds"));
+		Assert.False(MenuManager.bgPlaying);
+		Assert.DoesNotContain(log, l => l.StartsWith("sound"));
+	}
+
+	[Fact]
+	public void EngineSourcePlaysTheCrashSoundKeepsFlagsAndStopsWhenSoundGoesOff()
+	{
+		Run("pref Sound 1", "load Level2", "wait 0.1");
+		Assert.Contains("sound: engine once on truck1", log);
+		GameObject truck = Find("truck1");
+		FieldInfo soundOn = typeof(SoundManager).GetField("soundOn", BindingFlags.Instance | BindingFlags.NonPublic);
+		truck.SendMessage("StartSound");
+		Assert.True((bool)soundOn.GetValue(truck.GetComponent<SoundManager>()));
+		truck.SendMessage("StopSound");
+		Assert.False((bool)soundOn.GetValue(truck.GetComponent<SoundManager>()));
+		truck.SendMessage("tankSound", true);
+		Assert.True(multitouch.tank);
+		Run("pref Sound 0", "wait 0.1");
+		Assert.Contains("sound stopped: engine on truck1", log);
+	}
+}
