@@ -79,6 +79,8 @@ public static class Scenes
 		With<steerworking>(camera).wheelTexture = Texture("wheel");
 		With<multitouch>(camera);
 		Gui("driver", 1280, 720);
+		// Level 1 has a help popup, which the camera fades in and out; other levels have none.
+		JControlledCar.HelpPop = level == 1 ? Gui("HelpPop", 512, 256) : null;
 		Place("TruckPosition", 470, 0);
 		Place("CamLookTruck", 470, 10);
 		Make("camview1");
@@ -183,5 +185,7 @@ public static class Scenes
 		screen.a = Clip("complete", 3);
 		screen.vol = 1;
 		screen.star1Sound = Clip("star", 0.3f);
+		screen.star2Sound = Clip("star2", 0.3f);
+		screen.star3Sound = Clip("star3", 0.3f);
 	}
 }

@@ -33,6 +33,7 @@ namespace UnityEngine
 		/// <summary>Empties the world and the preferences and restarts the clock.</summary>
 		public static void Reset()
 		{
+			objects.ForEach(o => { o.destroyed = true; o.components.ForEach(c => c.destroyed = true); });
 			objects.Clear(); destroying.Clear(); routines.Clear(); invokes.Clear(); drawn.Clear();
 			PlayerPrefs.values.Clear();
 			Time.time = 0; Time.timeScale = 1; sceneToLoad = null; Application.loadedLevelName = null;
