@@ -21,7 +21,6 @@ public abstract class Game
 		MenuManager.bgPlaying = false;
 		mute.mute1 = false;
 		AudioListener.volume = 1;
-		newsmoothfollow.timescore = 0;
 	}
 
 	protected void Run(params string[] lines)
