@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -37,6 +38,11 @@ public abstract class Game
 	protected void LoadTank()
 	{
 		Run("trigger TruckTrigger TankBody");
+	}
+
+	protected static bool SoundOn(GameObject truck)
+	{
+		return (bool)typeof(SoundManager).GetField("soundOn", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(truck.GetComponent<SoundManager>());
 	}
 
 	protected static GameObject Find(string name) { return GameObject.Find(name); }

@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -75,7 +74,7 @@ public class LevelTests : Game
 		Assert.NotNull(Find("Tank(Clone)"));
 		GameObject truck = Find("truck1");
 		Assert.False(truck.GetComponent<JControlledCar>().held);
-		Assert.True((bool)typeof(SoundManager).GetField("soundOn", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(truck.GetComponent<SoundManager>()));
+		Assert.True(SoundOn(truck));
 		Assert.Contains("animation: truckBackAnim plays upTB", log);
 		Run("wait 1.4");
 		Assert.NotNull(Find("truckBackAnim"));

@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -39,11 +38,10 @@ public class SoundTests : Game
 		Run("pref Sound 1", "load Level2", "wait 0.1");
 		Assert.Contains("sound: engine once on truck1", log);
 		GameObject truck = Find("truck1");
-		FieldInfo soundOn = typeof(SoundManager).GetField("soundOn", BindingFlags.Instance | BindingFlags.NonPublic);
 		truck.SendMessage("StartSound");
-		Assert.True((bool)soundOn.GetValue(truck.GetComponent<SoundManager>()));
+		Assert.True(SoundOn(truck));
 		truck.SendMessage("StopSound");
-		Assert.False((bool)soundOn.GetValue(truck.GetComponent<SoundManager>()));
+		Assert.False(SoundOn(truck));
 		truck.SendMessage("tankSound", true);
 		Assert.True(multitouch.tank);
 		Run("pref Sound 0", "wait 0.1");

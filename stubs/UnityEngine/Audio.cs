@@ -21,6 +21,7 @@ namespace UnityEngine
 		float playedAt, oneShotEnd = -1;
 
 		static float Length(AudioClip c) { return c ? c.length : 0; }
+		static string Name(AudioClip c) { return c ? c.name : "none"; }
 
 		public bool isPlaying
 		{
@@ -31,12 +32,12 @@ namespace UnityEngine
 		{
 			playing = true;
 			playedAt = Time.time;
-			Engine.Output("sound: " + (clip ? clip.name : "none") + " on " + name + (loop ? ", looping" : ""));
+			Engine.Output("sound: " + Name(clip) + " on " + name + (loop ? ", looping" : ""));
 		}
 
 		public void Stop()
 		{
-			if (isPlaying) Engine.Output("sound stopped: " + (clip ? clip.name : "none") + " on " + name);
+			if (isPlaying) Engine.Output("sound stopped: " + Name(clip) + " on " + name);
 			playing = false;
 			oneShotEnd = -1;
 		}
@@ -44,12 +45,12 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip clip, float volumeScale)
 		{
 			oneShotEnd = System.Math.Max(oneShotEnd, Time.time + Length(clip));
-			Engine.Output("sound: " + (clip ? clip.name : "none") + " once on " + name);
+			Engine.Output("sound: " + Name(clip) + " once on " + name);
 		}
 
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
 		{
-			Engine.Output("sound: " + (clip ? clip.name : "none") + " at " + position);
+			Engine.Output("sound: " + Name(clip) + " at " + position);
 		}
 	}
 }

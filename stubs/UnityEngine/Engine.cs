@@ -68,12 +68,12 @@ namespace UnityEngine
 
 		public static GameObject FindAny(string name) { return objects.FirstOrDefault(o => o.name == name); }
 
-		static IEnumerable<MonoBehaviour> Live()
-		{
-			return objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>().ToList()).Where(b => !b.destroyed && b.awoken && b.gameObject.activeInHierarchy);
-		}
+		static IEnumerable<MonoBehaviour> Behaviours() { return objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>().ToList()); }
 
-		static void Each(string method) { foreach (MonoBehaviour b in Live().Where(b => b.started)) if (b.gameObject.activeInHierarchy) b.Call(method); }
+		/// <summary>Lazy, so each script is checked just before it is called.</summary>
+		static IEnumerable<MonoBehaviour> Live() { return Behaviours().Where(b => !b.destroyed && b.awoken && b.gameObject.activeInHierarchy); }
+
+		static void Each(string method) { foreach (MonoBehaviour b in Live().Where(b => b.started)) b.Call(method); }
 
 		/// <summary>One frame: Start, input, FixedUpdate, Update, coroutines, Invoke, LateUpdate, OnGUI; then
 		/// destroys and scene loads.</summary>
@@ -81,7 +81,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = step * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (MonoBehaviour b in Live().Where(b => !b.started).ToList()) { b.started = true; b.Call("Start"); }
+			foreach (MonoBehaviour b in Live().Where(b => !b.started)) { b.started = true; b.Call("Start"); }
 			if (Input.buttonDown)
 			{
 				GUITexture under = Shown().Where(t => t.GetScreenRect().Contains(Input.mousePosition)).OrderByDescending(t => t.transform.position.z).FirstOrDefault();
@@ -122,7 +122,7 @@ namespace UnityEngine
 				Application.loadedLevelName = name;
 				Output("scene loaded: " + name);
 				Build(() => { scenes[name](); return null; });
-				foreach (GameObject o in objects.ToList()) Wake(o);
+				foreach (MonoBehaviour b in Behaviours()) Wake(b);
 			}
 			Input.buttonDown = Input.buttonUp = false;
 			Input.touchList.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);

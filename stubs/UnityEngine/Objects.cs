@@ -180,10 +180,12 @@ namespace UnityEngine
 		{
 			MethodInfo m = Method(methodName);
 			if (m == null) return false;
-			try { m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { arg }); }
+			try { m.Invoke(this, Arguments(m, arg)); }
 			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
 			return true;
 		}
+
+		static object[] Arguments(MethodInfo m, object arg) { return m.GetParameters().Length == 0 ? null : new[] { arg }; }
 
 		internal MethodInfo Method(string methodName)
 		{
@@ -208,7 +210,7 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(string methodName, object value = null)
 		{
 			MethodInfo m = Method(methodName);
-			return StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value }));
+			return StartCoroutine((IEnumerator)m.Invoke(this, Arguments(m, value)));
 		}
 
 		public void Invoke(string methodName, float time) { Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, time = Time.time + time }); }
