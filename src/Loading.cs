@@ -93,6 +93,10 @@ public class Loading : MonoBehaviour {
 	}
 
 	void OnGUI() {
+		Matrix4x4 backupMatrix = GUI.matrix;
+		GUIUtility.RotateAroundPivot(angle,wheelPosition.center+deltaPivot);
+		GUI.DrawTexture(wheelPosition,wheelTexture);
+		GUI.matrix=backupMatrix;
 	}
 
 	IEnumerator wait() {
