@@ -325,15 +325,15 @@ public class LevelComplete : MonoBehaviour
 			yield return new WaitForSeconds(0.2f);
 			AudioSource.PlayClipAtPoint(star1Sound, GameObject.FindWithTag("MainCamera").transform.position);
 			yield return new WaitForSeconds(0.3f);
-			AudioSource.PlayClipAtPoint(star1Sound, GameObject.FindWithTag("MainCamera").transform.position);
+			AudioSource.PlayClipAtPoint(star2Sound, GameObject.FindWithTag("MainCamera").transform.position);
 			break;
 		case 3:
 			yield return new WaitForSeconds(0.2f);
 			AudioSource.PlayClipAtPoint(star1Sound, GameObject.FindWithTag("MainCamera").transform.position);
 			yield return new WaitForSeconds(0.3f);
-			AudioSource.PlayClipAtPoint(star1Sound, GameObject.FindWithTag("MainCamera").transform.position);
+			AudioSource.PlayClipAtPoint(star2Sound, GameObject.FindWithTag("MainCamera").transform.position);
 			yield return new WaitForSeconds(0.4f);
-			AudioSource.PlayClipAtPoint(star1Sound, GameObject.FindWithTag("MainCamera").transform.position);
+			AudioSource.PlayClipAtPoint(star3Sound, GameObject.FindWithTag("MainCamera").transform.position);
 			break;
 		}
 	}

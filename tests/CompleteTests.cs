@@ -20,7 +20,6 @@ public class CompleteTests : Game
 		Assert.True(Drawn("label \": 9000\""));
 		Assert.Null(Find("star3"));
 		Assert.NotNull(Find("star2"));
-		Assert.Equal(2, Count("sound: star at (0, 0, 0)"));
 		Assert.Contains("achievement reported: level 4", log);
 		Assert.Contains("popup ad asked for: LEVEL_COMPLETE", log);
 		Assert.Contains("ad asked for: LEVEL_COMPLETE", log);
@@ -31,14 +30,15 @@ public class CompleteTests : Game
 	}
 
 	[Theory]
-	[InlineData(3000, 3, 3)]
-	[InlineData(1000, 1, 1)]
-	[InlineData(1234, 3, 0)]
-	public void StarsAndTheirSoundsFollowTheScore(int score, int stars, int sounds)
+	[InlineData(3000, 3, "star star2 star3")]
+	[InlineData(2000, 2, "star star2")]
+	[InlineData(1000, 1, "star")]
+	[InlineData(1234, 3, "")]
+	public void StarsAndTheirSoundsFollowTheScore(int score, int stars, string sounds)
 	{
 		Complete(2, score);
 		Assert.Equal(stars, new[] { "star1", "star2", "star3" }.Count(s => Find(s) != null));
-		Assert.Equal(sounds, Count("sound: star at (0, 0, 0)"));
+		Assert.Equal(sounds, string.Join(" ", log.Where(l => l.StartsWith("sound: star")).Select(l => l.Split(' ')[1])));
 	}
 
 	[Theory]
