@@ -13,7 +13,8 @@ public static class Scenes
 		Engine.AddScene("Loading", Loading);
 		for (int i = 1; i <= 10; i++) { int n = i; Engine.AddScene("Level" + n, () => Level(n)); }
 		Engine.AddScene("LevelComplete", LevelComplete);
-		foreach (string empty in new[] { "LevelFails", "Menu", "StartMenu" }) Engine.AddScene(empty, () => { });
+		Engine.AddScene("LevelFails", () => { });
+		foreach (string menu in new[] { "Menu", "StartMenu" }) Engine.AddScene(menu, Music);
 		for (int i = 1; i <= 5; i++) Engine.AddPrefab("Truck" + i, Truck);
 		Engine.AddPrefab("Tank", () => Make("loadedTank"));
 		Engine.AddPrefab("ankB", () => Make("loadedTankB"));
@@ -144,11 +145,17 @@ public static class Scenes
 		BGOtherH birds = With<BGOtherH>(Make("Birds"));
 		birds.a = Clip("birds", 4);
 		birds.bgLoop = true;
+		Music();
+		smooth second = With<smooth>(Make("Camera2"));
+		second.player = truck2.transform;
+	}
+
+	/// <summary>The music, which the menu scenes and each level hold.</summary>
+	static void Music()
+	{
 		BgSounds music = With<BgSounds>(Make("Music"));
 		music.a = Clip("music", 60);
 		music.vol = 0.5f;
-		smooth second = With<smooth>(Make("Camera2"));
-		second.player = truck2.transform;
 	}
 
 	/// <summary>The truck: truck1 with its controller and engine sound, and its bed, tagged DTruck, which enters

@@ -4,13 +4,23 @@ using Xunit;
 public class SoundTests : Game
 {
 	[Fact]
-	public void MusicPlaysLoopingAndIsRemovedInALevel()
+	public void MusicPlaysInTheMenuGoesOnThroughLoadingIsRemovedInALevelAndStopsWithSoundOff()
 	{
-		Run("pref Sound 1", "load Level2");
+		Run("pref Sound 1", "load StartMenu", "wait 0.1");
 		Assert.Contains("sound: music on Music, looping", log);
 		Assert.True(MenuManager.bgPlaying);
-		Run("wait 0.1");
+		GameObject music = Find("Music");
+		Run("load Loading", "wait 0.1");
+		Assert.Same(music, Find("Music"));
+		Assert.True(music.GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(1, Count("sound: music on Music, looping"));
+		Run("load Level2", "wait 0.1");
 		Assert.Null(Find("Music"));
+		Run("load LevelComplete", "wait 0.3", "click 150 330", "wait 0.1");
+		Assert.Equal("StartMenu", Scene);
+		Assert.Equal(2, Count("sound: music on Music, looping"));
+		Run("pref Sound 0", "wait 0.1");
+		Assert.Contains("sound stopped: music on Music", log);
 	}
 
 	[Fact]
