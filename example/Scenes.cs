@@ -188,6 +188,8 @@ public static class Scenes
 		screen.starGui3 = Gui("star3", 96, 96);
 		screen.winGui = Gui("allLevelsDone", 512, 128);
 		screen.homeGUi = Gui("home", 128, 64);
+		// LevelComplete lays out only the buttons it uses, so the rest start off the screen.
+		foreach (GUITexture unused in new[] { screen.stuff5, screen.winGui, screen.homeGUi }) unused.transform.position = new Vector3(2, 0, 0);
 		screen.guiSkin = new GUISkin();
 		screen.a = Clip("complete", 3);
 		screen.vol = 1;

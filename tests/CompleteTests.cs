@@ -9,6 +9,8 @@ public class CompleteTests : Game
 		Run("pref Level " + level, "pref Score " + score, "pref HighScore 9000", "load LevelComplete", "wait 1.5");
 	}
 
+	static bool OffScreen(string name) { return Find(name).guiTexture.GetScreenRect().x >= Screen.width; }
+
 	[Fact]
 	public void ShowsStarsScoresAndAchievementsAndLeadsOnToTheNextLevel()
 	{
@@ -24,6 +26,7 @@ public class CompleteTests : Game
 		Assert.Contains("popup ad asked for: LEVEL_COMPLETE", log);
 		Assert.Contains("ad asked for: LEVEL_COMPLETE", log);
 		Assert.Equal(0.692f, Find("next").transform.position.x);
+		Assert.True(OffScreen("home") && OffScreen("allLevelsDone"));
 		Run("click 950 400");
 		Assert.Equal(5, PlayerPrefs.GetInt("Level"));
 		Assert.Equal("Loading", Scene);
@@ -61,6 +64,7 @@ public class CompleteTests : Game
 	{
 		Complete(10, 3000);
 		Assert.Equal(0.692f, Find("home").transform.position.x);
+		Assert.True(OffScreen("next"));
 		Run("click 950 400");
 		Assert.Equal("Menu", Scene);
 		Assert.Equal(10, PlayerPrefs.GetInt("Level"));
