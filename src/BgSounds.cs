@@ -34,7 +34,7 @@ public class BgSounds : MonoBehaviour {
 	#region Private Methods
 	// Use this for initialization
 	void Start () {
-		checkSound();
+		StartCoroutine(checkSound());
 	}
 	
 	// Update is called once per frame

@@ -239,7 +239,7 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Checks col1..col199; a collider is on when ob1's position minus its own is at most 35 on
+	/// Checks col1..col199; a collider is on when ob1's position is within 35 of its own on
 	/// both x and z.
 	/// </summary>
 	public void SpecialCheckColl(GameObject ob1, GameObject ob2s){
@@ -257,7 +257,7 @@ public class GameManager : MonoBehaviour {
 			if(go[i] != null){
 				pos=ob1.transform.position - go[i].transform.position;
 				
-      			if(pos.x <= 35 && pos.z <=35){
+      			if(Mathf.Abs(pos.x) <= 35 && Mathf.Abs(pos.z) <=35){
 					go[i].collider.enabled=true;
 				}else{
 					go[i].collider.enabled=false;
@@ -282,7 +282,7 @@ public class GameManager : MonoBehaviour {
 			go[i]=GameObject.Find("landminef"+i);
 			if(go[i] != null){
 				pos=ob1.transform.position - go[i].transform.position;
-				if(pos.x <= 30 && pos.z <=30){
+				if(Mathf.Abs(pos.x) <= 30 && Mathf.Abs(pos.z) <=30){
 					go[i].collider.enabled=true;
 				}else{
 					go[i].collider.enabled=false;

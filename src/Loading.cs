@@ -19,6 +19,7 @@ public class Loading : MonoBehaviour {
 	private Rect wheelPosition;
 	private Vector2 wheelCenter;
 	float min = 0;	//	Used for smooth progress towards actual progress.
+	bool levelLoading = false;
 	float xval;
 	float xdashval;
 	float ydashval;
@@ -33,7 +34,7 @@ public class Loading : MonoBehaviour {
 
 
 		// Initialise level name
-		levelName = "Level1";
+		levelName = "Level"+PlayerPrefs.GetInt("Level");
 		// Initialise wheel
 		wheelPosition = new Rect( Screen.width / 2 - Screen.width / 16, Screen.height / 2.5f, Screen.width / 8f, Screen.width / 8f );
 		// Y is flipped because GUI rects count from the top and screen coordinates count from the
@@ -85,7 +86,8 @@ public class Loading : MonoBehaviour {
 			// min steps by whole units, so it passes progress (at most 1) within two frames.
 			min += 1;
 		}
-		if( Application.GetStreamProgressForLevel( levelName ) == 1 ) {
+		if( !levelLoading && Application.GetStreamProgressForLevel( levelName ) == 1 ) {
+			levelLoading = true;
 			StartCoroutine(wait ());
 		}
 		print ("min" + min);

@@ -47,6 +47,7 @@ public class SoundManager : MonoBehaviour
 		// on the next frame.
 		if (PlayerPrefs.GetInt("Sound")==1 && soundOn) {
 			accelClip.pitch = 1.0f;
+			if (!accelClip.isPlaying) accelClip.Play ();
 	
 		}
 		if (PlayerPrefs.GetInt("Sound")==0) {

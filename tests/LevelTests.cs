@@ -80,6 +80,8 @@ public class LevelTests : Game
 		Assert.NotNull(Find("truckBackAnim"));
 		Run("wait 0.2");
 		Assert.Null(Find("truckBackAnim"));
+		Run("wait 1.5");
+		Assert.Contains("sound: engine on truck1, looping", log);
 	}
 
 	[Theory]

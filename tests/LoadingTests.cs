@@ -34,6 +34,6 @@ public class LoadingTests : Game
 	{
 		Run("load Loading", "wait 1.5");
 		Assert.Equal("Loading", Scene);
-		Assert.Contains("Level 'Level0' (-1) couldn't be loaded because it has not been added to the build settings.", log);
+		Assert.DoesNotContain(log, l => l.Contains("Level0"));
 	}
 }

@@ -43,7 +43,7 @@ public class SoundTests : Game
 	}
 
 	[Fact]
-	public void EngineSourcePlaysTheCrashSoundKeepsFlagsAndStopsWhenSoundGoesOff()
+	public void EngineSourcePlaysTheCrashSoundKeepsFlagsAndStopsAndResumesWithTheSoundSetting()
 	{
 		Run("pref Sound 1", "load Level2", "wait 0.1");
 		Assert.Contains("sound: engine once on truck1", log);
@@ -54,7 +54,10 @@ public class SoundTests : Game
 		Assert.False(SoundOn(truck));
 		truck.SendMessage("tankSound", true);
 		Assert.True(multitouch.tank);
-		Run("pref Sound 0", "wait 0.1");
+		truck.SendMessage("StartSound");
+		Run("wait 3", "pref Sound 0", "wait 0.1");
 		Assert.Contains("sound stopped: engine on truck1", log);
+		Run("pref Sound 1", "wait 0.1");
+		Assert.Equal(2, Count("sound: engine on truck1, looping"));
 	}
 }
