@@ -54,7 +54,7 @@ public class LevelComplete : MonoBehaviour
 	/// </summary>
 	private void Awake()
 	{
-		if ((bool)OBMENOAdsManager.Instance)
+		if (OBMENOAdsManager.Instance)
 		{
 			OBMENOAdsManager.Instance.ShowPopupAd(GameState.LEVEL_COMPLETE);
 		}
@@ -91,7 +91,7 @@ public class LevelComplete : MonoBehaviour
         
     void RequestToLoadAds() {
         Debug.Log("RequestToLoadAds");
-        if ((bool)OBMENOAdsManager.Instance)
+        if (OBMENOAdsManager.Instance)
         {
             OBMENOAdsManager.Instance.ShowAd(GameState.LEVEL_COMPLETE);
         }
@@ -129,9 +129,9 @@ public class LevelComplete : MonoBehaviour
         if (stuff5.GetScreenRect().Contains(Input.mousePosition) && Input.GetMouseButtonDown(0)) {
             // Level numbers run up to 10. Going past the last level leads to "Menu" and leaves the
             // stored level unchanged.
-            int num = PlayerPrefs.GetInt("Level") + 1;
-            if (num < 11) {
-                PlayerPrefs.SetInt("Level", num);
+            int nextLevel = PlayerPrefs.GetInt("Level") + 1;
+            if (nextLevel < 11) {
+                PlayerPrefs.SetInt("Level", nextLevel);
                 Application.LoadLevel("Loading");
             } else {
                 Application.LoadLevel("Menu");
@@ -139,7 +139,7 @@ public class LevelComplete : MonoBehaviour
         }
         if (stuff8.GetScreenRect().Contains(Input.mousePosition) && Input.GetMouseButtonDown(0)) {
             print("Share");
-            if ((bool)OBMENOAdsManager.Instance) {
+            if (OBMENOAdsManager.Instance) {
                 OBMENOAdsManager.Instance.Share();
             }
         }
@@ -154,34 +154,34 @@ public class LevelComplete : MonoBehaviour
 		buttoncalculations(stuff3.gameObject.guiTexture.pixelInset.width, stuff3.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
 		// Width and height both divide Screen.width, so the button height follows screen width,
 		// not screen height.
-		stuff3.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		stuff3.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		stuff5.transform.position = stuff5Pos;
 		buttoncalculations(stuff5.gameObject.guiTexture.pixelInset.width, stuff5.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
-		stuff5.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		stuff5.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		stuff6.transform.position = stuff6Pos;
 		buttoncalculations(stuff6.gameObject.guiTexture.pixelInset.width, stuff6.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
-		stuff6.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		stuff6.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		stuff7.transform.position = stuff7Pos;
 		buttoncalculations(stuff7.gameObject.guiTexture.pixelInset.width, stuff7.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
 		stuff7.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
 		stuff8.transform.position = stuff8Pos;
 		buttoncalculations(stuff8.gameObject.guiTexture.pixelInset.width, stuff8.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
-		stuff8.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		stuff8.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		stuff10.transform.position = stuff10Pos;
 		buttoncalculations(stuff10.gameObject.guiTexture.pixelInset.width, stuff10.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
-		stuff10.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		stuff10.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		stuff13.transform.position = stuff13Pos;
 		buttoncalculations(stuff13.gameObject.guiTexture.pixelInset.width, stuff13.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
-		stuff13.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		stuff13.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		starGui1.transform.position = starGui1Pos;
 		buttoncalculations(starGui1.gameObject.guiTexture.pixelInset.width, starGui1.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
-		starGui1.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		starGui1.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		starGui2.transform.position = starGui2Pos;
 		buttoncalculations(starGui2.gameObject.guiTexture.pixelInset.width, starGui2.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
-		starGui2.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		starGui2.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		starGui3.transform.position = starGui3Pos;
 		buttoncalculations(starGui3.gameObject.guiTexture.pixelInset.width, starGui3.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
-		starGui3.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		starGui3.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		HideStarts();
 		iTween.MoveTo(stuff3.gameObject, iTween.Hash("x", 0.071, "time", 0.45, "delay", 0.1, "easetype", "spring"));
 		iTween.MoveTo(stuff5.gameObject, iTween.Hash("x", 0.692, "time", 0.6, "delay", 0.1, "easetype", "spring"));
@@ -193,7 +193,7 @@ public class LevelComplete : MonoBehaviour
 		{
 			stuff10 = winGui;
 			buttoncalculations(winGui.gameObject.guiTexture.pixelInset.width, winGui.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
-			stuff10.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+			stuff10.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 			stuff10.transform.position = winGuiPos;
 			iTween.MoveTo(stuff10.gameObject, iTween.Hash("x", 0.34, "time", 0.5, "delay", 0.1, "easetype", "spring"));
 		}
@@ -288,10 +288,10 @@ public class LevelComplete : MonoBehaviour
 			GUI.skin.label.normal.textColor = Color.white;
 			// Label rects are fractions of the screen, so the text keeps its place at any
 			// resolution.
-			GUI.Label(new Rect((float)Screen.width * 0.388f, (float)Screen.height * 0.54f, (float)Screen.width * 0.8f, (float)Screen.height * 0.1f), "TOTAL SCORE ");
-			GUI.Label(new Rect((float)Screen.width * 0.545f, (float)Screen.height * 0.54f, (float)Screen.width * 0.8f, (float)Screen.height * 0.1f), ": " + TotalS);
-			GUI.Label(new Rect((float)Screen.width * 0.388f, (float)Screen.height * scoreTextPos.y, (float)Screen.width * 0.8f, (float)Screen.height * 0.1f), "SCORE ");
-			GUI.Label(new Rect((float)Screen.width * 0.545f, (float)Screen.height * scoreTextPos.y, (float)Screen.width * 0.8f, (float)Screen.height * 0.1f), ": " + score);
+			GUI.Label(new Rect(Screen.width * 0.388f, Screen.height * 0.54f, Screen.width * 0.8f, Screen.height * 0.1f), "TOTAL SCORE ");
+			GUI.Label(new Rect(Screen.width * 0.545f, Screen.height * 0.54f, Screen.width * 0.8f, Screen.height * 0.1f), ": " + TotalS);
+			GUI.Label(new Rect(Screen.width * 0.388f, Screen.height * scoreTextPos.y, Screen.width * 0.8f, Screen.height * 0.1f), "SCORE ");
+			GUI.Label(new Rect(Screen.width * 0.545f, Screen.height * scoreTextPos.y, Screen.width * 0.8f, Screen.height * 0.1f), ": " + score);
 		}
 	}
 	
