@@ -80,7 +80,7 @@ public class LevelComplete : MonoBehaviour
 		bg.PlayOneShot(a, 3f);
 		ControlFontSize(guiSkin);
 		TextureControl();
-		// Score is read again from PlayerPrefs here; HideStarts reads its own copy of the same
+		// Score is read again from PlayerPrefs here; HideStars reads its own copy of the same
 		// key.
 		score = PlayerPrefs.GetInt("Score");
 		TotalS = PlayerPrefs.GetInt("HighScore");
@@ -182,7 +182,7 @@ public class LevelComplete : MonoBehaviour
 		starGui3.transform.position = starGui3Pos;
 		buttoncalculations(starGui3.gameObject.guiTexture.pixelInset.width, starGui3.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
 		starGui3.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
-		HideStarts();
+		HideStars();
 		iTween.MoveTo(stuff3.gameObject, iTween.Hash("x", 0.071, "time", 0.45, "delay", 0.1, "easetype", "spring"));
 		iTween.MoveTo(stuff5.gameObject, iTween.Hash("x", 0.692, "time", 0.6, "delay", 0.1, "easetype", "spring"));
 		iTween.MoveTo(stuff6.gameObject, iTween.Hash("x", 0.071, "time", 0.6, "delay", 0.1, "easetype", "spring"));
@@ -223,7 +223,7 @@ public class LevelComplete : MonoBehaviour
 	/// Only exact scores of 1000, 2000 and 3000 hide stars or play a sound. Any other score leaves
 	/// all three stars active and plays nothing.
 	/// </summary>
-	private void HideStarts()
+	private void HideStars()
 	{
 		int levelScore = PlayerPrefs.GetInt("Score");
 		if (levelScore == 3000)
