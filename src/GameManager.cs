@@ -250,7 +250,6 @@ public class GameManager : MonoBehaviour {
 		GameObject[] go=new GameObject[220];
 		
 		Vector3 pos;
-		Vector3 size = new Vector3(5,5,5);
 		
 		for(int i=1;i<200;i++){
 			go[i]=GameObject.Find("col"+i);
@@ -276,7 +275,6 @@ public class GameManager : MonoBehaviour {
 		GameObject[] go=new GameObject[120];
 		
 		Vector3 pos;
-		Vector3 size = new Vector3(5,5,5);
 		
 		for(int i=1;i<100;i++){
 			go[i]=GameObject.Find("landminef"+i);

@@ -30,7 +30,7 @@ public class swipe : MonoBehaviour {
 		{
 			print("right");
 			gear.pixelInset = new Rect((gear.pixelInset.height/1), -(gear.pixelInset.height / 1.5f), Screen.width / 10, Screen.width / 10);
-			isright = true;;
+			isright = true;
 		}
 		if((pos1.y - pos2.y)> 80 && !isright)
 		{
