@@ -316,7 +316,7 @@ public class newsmoothfollow : MonoBehaviour
 			{
 				// Text is only drawn once the tween has brought the clock exactly back to its
 				// resting y, so it does not float apart from a moving clock.
-				if(ClockGui.transform.position.y == this.clockGuiPos.y)
+				if(ClockGui.transform.position.y == clockGuiPos.y)
 				{
 					GUI.Label(new Rect(Screen.width/1.92f,timePos, Screen.width/3, Screen.height/3),text,myStyle); // Show the current time		
 					GUI.Label(new Rect(Screen.width/1.92f,timePos, Screen.width/3, Screen.height/3),text,myStyle); // Show the current time		
@@ -348,7 +348,7 @@ public class newsmoothfollow : MonoBehaviour
 		if(dtimes == 0)
 		{
 			Debug.Log(times);
-			iTween.MoveTo (ClockGui.gameObject, iTween.Hash ("y", 0.858, "time", 1.2, "delay", 0.2, "easetype","easeInQuad"));
+			iTween.MoveTo (ClockGui.gameObject, iTween.Hash ("y", clockGuiPos.y, "time", 1.2, "delay", 0.2, "easetype","easeInQuad"));
 			dtimes = 1;
 			times = 0;
 		}
